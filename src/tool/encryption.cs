@@ -1,0 +1,9 @@
+namespace tool
+{
+    /// <summary>
+    /// 加密类
+    /// </summary>
+    public class encryption
+    {
+    }
+}
