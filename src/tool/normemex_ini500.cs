@@ -37,22 +37,16 @@ namespace tool
             if (section_line < 0)
             {
                 lines.Add("[" + Section + "]");
-                lines.Add(Key + "=" + Value);
+                section_line = lines.Count - 1;
+            }
+            Int32 i = find_key(lines, section_line, Key);
+            if (i < lines.Count && !is_section(lines[i]))
+            {
+                lines[i] = Key + "=" + Value;
             }
             else
             {
-                Int32 end = section_line + 1;
-                while (end < lines.Count && !is_section(lines[end]))
-                {
-                    if (key_of(lines[end]) == Key)
-                    {
-                        lines[end] = Key + "=" + Value;
-                        File.WriteAllLines(path, lines.ToArray());
-                        return;
-                    }
-                    end++;
-                }
-                lines.Insert(end, Key + "=" + Value);
+                lines.Insert(i, Key + "=" + Value);
             }
             File.WriteAllLines(path, lines.ToArray());
         }
@@ -69,15 +63,26 @@ namespace tool
 
             List<String> lines = new List<String>(File.ReadAllLines(path));
             Int32 section_line = find_section(lines, Section);
-            for (Int32 i = section_line + 1; section_line >= 0 && i < lines.Count && !is_section(lines[i]); i++)
+            Int32 i = find_key(lines, section_line, Key);
+            if (section_line < 0 || i == lines.Count || is_section(lines[i]))
             {
-                if (key_of(lines[i]) == Key)
-                {
-                    String value = lines[i].Substring(lines[i].IndexOf('=') + 1).Trim();
-                    return value.Length < size ? value : value.Substring(0, size - 1);
-                }
+                return "";
             }
-            return "";
+            String value = lines[i].Substring(lines[i].IndexOf('=') + 1).Trim();
+            return value.Length < size ? value : value.Substring(0, size - 1);
+        }
+
+        /// <summary>
+        /// 返回节中键所在的行；键不存在时返回节末尾的下一行
+        /// </summary>
+        private static Int32 find_key(List<String> lines, Int32 section_line, String Key)
+        {
+            Int32 i = section_line + 1;
+            while (i < lines.Count && !is_section(lines[i]) && key_of(lines[i]) != Key)
+            {
+                i++;
+            }
+            return i;
         }
 
         private static Int32 find_section(List<String> lines, String Section)
