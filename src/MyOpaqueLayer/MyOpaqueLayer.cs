@@ -69,6 +69,8 @@ namespace MyOpaqueLayer {
             //绘制矩形（背景）
             //矩形起始点   颜色      矩形大小
             e.Graphics.FillRectangle(objBrush, 0, 0, width, height);
+            p.Dispose();
+            objBrush.Dispose();
 
         }
 
