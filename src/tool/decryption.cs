@@ -14,8 +14,7 @@ namespace tool
                 return 1;
             else
             {
-                int temp_n = 2 * Count_2(n - 1);
-                return temp_n;
+                return 2 * Count_2(n - 1);
             }
         }
         /// <param name="temp_str">传入的密文</param>
@@ -42,15 +41,15 @@ namespace tool
                     }
                     j++;
                 }
-                string t = temp_str_array[temp_str_array.Length - 1].ToString();
-                int temp_dot = 0;
+                string temp_length_str = temp_str_array[temp_str_array.Length - 1];
+                int temp_code = 0;
 
-                int temp_t = int.Parse(t);
-                char[] temp_c = t.ToCharArray();
-                int temp_unm = 0;
+                int temp_length_int = int.Parse(temp_length_str);
+                char[] temp_c = temp_length_str.ToCharArray();
+                int temp_digit_sum = 0;
                 for (int k = 0; k < temp_c.Length; k++)
                 {
-                    temp_unm += int.Parse(temp_c[k].ToString());
+                    temp_digit_sum += int.Parse(temp_c[k].ToString());
                 }
 
                 int n_2 = 0;
@@ -62,18 +61,18 @@ namespace tool
                     {
                         n_2 = 0;
                     }
-                    temp_dot = int.Parse(temp_str_array[m]);
-                    temp_dot = temp_dot - Count_2(n_2) - temp_unm * temp_unm - temp_t;
-                    temp_endchar[m] = (char)temp_dot;
+                    temp_code = int.Parse(temp_str_array[m]);
+                    temp_code = temp_code - Count_2(n_2) - temp_digit_sum * temp_digit_sum - temp_length_int;
+                    temp_endchar[m] = (char)temp_code;
                     n_2++;
-                    temp_t--;
+                    temp_length_int--;
                 }
-                string temp_price = "";
+                string temp_plaintext = "";
                 for (int g = 0; g < temp_endchar.Length; g++)
                 {
-                    temp_price += temp_endchar[g];
+                    temp_plaintext += temp_endchar[g];
                 }
-                return temp_price;
+                return temp_plaintext;
             }
             catch
             {
